@@ -1,0 +1,48 @@
+using UnityEngine;
+
+public class LoadGame : MonoBehaviour 
+{		
+	void Start () 
+	{	
+
+	}
+
+	void Update () 
+	{
+	
+	}
+
+	/// <summary>
+	/// Maps the saved theme to its scene through the Loading scene. 0 and 1 both load the first
+	/// theme, so an unset key (0) still loads. Any other value loads nothing.
+	/// </summary>
+	public void ToLoadGame()
+	{
+		int tempTheme = PlayerPrefs.GetInt(MyGamePrefs.SelectedTheme);
+		print("----PlayTheme:: " + PlayerPrefs.GetInt(MyGamePrefs.SelectedTheme));
+		switch(tempTheme)
+		{
+		case 0:			
+			LoadingManager.SceneName = MyGamePrefs.Theme1Scene;
+			Application.LoadLevel("Loading");
+			break;
+		case 1:
+			LoadingManager.SceneName = MyGamePrefs.Theme1Scene;
+			Application.LoadLevel("Loading");
+			break;
+		case 2:
+			LoadingManager.SceneName = MyGamePrefs.Theme2Scene;
+			Application.LoadLevel("Loading");
+			break;
+		case 3:
+			LoadingManager.SceneName = MyGamePrefs.Theme3Scene;
+			Application.LoadLevel("Loading");
+			break;
+		case 4:
+			LoadingManager.SceneName = MyGamePrefs.Theme4Scene;
+			Application.LoadLevel("Loading");
+			break;
+		}
+
+	}
+}

@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class type2script : MonoBehaviour {
+
+    float flipSpeed;
+	// Use this for initialization
+	void Start () {
+        flipSpeed = 0.6f;
+        scaleOut();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+
+    public void scaleIn()
+    {
+        // Each half schedules the other after 0.6 s while its tween lasts 0.5 s, so squashes never
+        // overlap.
+        Invoke("scaleOut", flipSpeed);
+        iTween.ScaleTo(transform.gameObject, iTween.Hash("y", 1, "time", 0.5f, "easetype", iTween.EaseType.linear));
+    }
+
+    public void scaleOut()
+    {
+        Invoke("scaleIn", flipSpeed);
+        iTween.ScaleTo(transform.gameObject, iTween.Hash("y",0f, "time", 0.5f, "easetype", iTween.EaseType.linear));
+    }
+}
