@@ -1,0 +1,17 @@
+/// <summary>
+/// Game services ids: the coins leaderboard and the ten achievements (placeholder ids).
+/// </summary>
+public static class GSConfig
+{
+	public static string LeaderBoardID = "leaderboard_total_coins";
+	public static string ACH_1 = "achievement_1";
+	public static string ACH_2 = "achievement_2";
+	public static string ACH_3 = "achievement_3";
+	public static string ACH_4 = "achievement_4";
+	public static string ACH_5 = "achievement_5";
+	public static string ACH_6 = "achievement_6";
+	public static string ACH_7 = "achievement_7";
+	public static string ACH_8 = "achievement_8";
+	public static string ACH_9 = "achievement_9";
+	public static string ACH_10 = "achievement_10";
+}
