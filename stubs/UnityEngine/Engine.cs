@@ -132,6 +132,8 @@ namespace UnityEngine
 		/// <summary>Every live object of the scene, active or not.</summary>
 		public static IEnumerable<GameObject> Objects { get { return objects.Where(o => !o.prefab && !o.destroyed); } }
 
+		public static IEnumerable<Component> Components(GameObject go) { return go.components; }
+
 		/// <summary>Keeps the object (and its children) out of the scene: Instantiate copies it in.</summary>
 		public static GameObject MakePrefab(GameObject go)
 		{
