@@ -110,6 +110,7 @@ public static class Player
 			+ " scale " + go.transform.localScale + " angles " + go.transform.localEulerAngles + "\n");
 		foreach (Component c in Engine.Components(go).Where(c => !(c is Transform)))
 			text.Append("  " + c.GetType().Name + ": " + string.Join(", ", c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)
+				.Where(f => f.DeclaringType != typeof(UnityEngine.Object))
 				.Where(f => f.FieldType.IsPrimitive || f.FieldType.IsEnum || f.FieldType == typeof(string) || f.FieldType.IsValueType && f.FieldType.Namespace == "UnityEngine")
 				.Select(f => f.Name + "=" + f.GetValue(c))) + "\n");
 		return text.ToString();

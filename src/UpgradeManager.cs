@@ -307,7 +307,7 @@ public class UpgradeManager : MonoBehaviour
     public void WatchVideo(int type)
     {
         // Based on this call we can find whether facebook or clash  was intiated.
-        selectedVideoType = type;
+        selectedVideoType = GoogleMobileAdsDemoScript.myScript.SelectedRewardVideoType = type;
         // Only records the type and starts the ad; the unlock happens in watchSuccess.
         GoogleMobileAdsDemoScript.myScript.ShowRewardBasedVideo();
     }

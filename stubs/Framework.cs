@@ -26,7 +26,7 @@ public static class GameConfigs2015
 	public static bool ShowAchievementsOnSignIn, ShowLeaderBoardsOnSignIn;
 	public static bool CSignIn { get { return Prime31.PlayGameServices.isSignedIn(); } }
 	public static List<int> RateLevels_ex = new List<int> { 3, 8, 15 };
-	public static List<int> ShareLevels_ex = new List<int> { 5, 12, 20 };
+	public static List<int> ShareLevels_ex = new List<int> { 3, 12, 20 };
 	public static void moreGames() { Console.WriteLine("More games page"); }
 }
 

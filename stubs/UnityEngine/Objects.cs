@@ -28,6 +28,7 @@ namespace UnityEngine
 		{
 			GameObject source = original is Component c ? c.gameObject : (GameObject)original;
 			GameObject copy = Engine.Copy(source);
+			copy.name = source.name + "(Clone)";
 			copy.transform.position = position;
 			Engine.Wake(copy);
 			return original is Component ? copy.GetComponent(original.GetType()) : copy;
