@@ -89,7 +89,7 @@ public static class Scenes
 		store.Packs = Objs("StorePack", 3, store.transform, true);
 		Fill(store, true);
 		Tween_Packs packs = Packs();
-		Fill(Make<SetPrice_Packs>("SetPrice_Packs")).InAppTexts = packs.Packs.Select((p, i) => Make<Text>("PackPrice" + (i + 1), p.transform)).ToArray();
+		Make<SetPrice_Packs>("SetPrice_Packs").InAppTexts = packs.Packs.Select((p, i) => Make<Text>("PackPrice" + (i + 1), p.transform)).ToArray();
 		Tween_GameMode modes = Make<Tween_GameMode>("Tween_GameMode");
 		modes.Packs = Objs("Mode", 3, modes.transform, true);
 		Fill(modes, true);

@@ -4,6 +4,7 @@
 // "onupdate" and "oncomplete" by name. Ease types are accepted; the motion is linear.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -78,23 +79,25 @@ public class iTween : MonoBehaviour
 	{
 		running = true;
 		foreach (iTween other in gameObject.components.OfType<iTween>().Where(o => o != this && o.running && o.kind == kind).ToList()) Destroy(other);
-		bool local = args["islocal"] is bool b && b;
-		Vector3 current = kind == Kind.Move ? (local ? transform.localPosition : transform.position)
-			: kind == Kind.Rotate ? transform.localEulerAngles : transform.localScale;
-		start = current;
-		end = kind == Kind.Punch ? new Vector3(Number("x"), Number("y"), Number("z"))
-			: new Vector3(Number("x", current.x), Number("y", current.y), Number("z", current.z));
-		if (from) { start = end; end = current; }
-		if (kind == Kind.Fade)
+		if (kind == Kind.Value)
+		{
+			start = Point(args["from"]);
+			end = Point(args["to"]);
+		}
+		else if (kind == Kind.Fade)
 		{
 			startAlpha = Colors().Select(c => c.a).DefaultIfEmpty(1f).First();
 			endAlpha = Number("alpha", Number("a"));
 			if (from) { float given = endAlpha; endAlpha = startAlpha; startAlpha = given; }
 		}
-		if (kind == Kind.Value)
+		else
 		{
-			start = Point(args["from"]);
-			end = Point(args["to"]);
+			Vector3 current = kind == Kind.Move ? (args["islocal"] is bool b && b ? transform.localPosition : transform.position)
+				: kind == Kind.Rotate ? transform.localEulerAngles : transform.localScale;
+			start = current;
+			end = kind == Kind.Punch ? new Vector3(Number("x"), Number("y"), Number("z"))
+				: new Vector3(Number("x", current.x), Number("y", current.y), Number("z", current.z));
+			if (from) { start = end; end = current; }
 		}
 		Callback("onstart", null);
 	}
@@ -127,7 +130,7 @@ public class iTween : MonoBehaviour
 		target.SendMessage(method, value);
 	}
 
-	System.Collections.Generic.IEnumerable<Color> Colors()
+	IEnumerable<Color> Colors()
 	{
 		foreach (Component c in gameObject.components)
 		{

@@ -334,8 +334,7 @@ public class JobTests : Play
 		Assert.True(Prime31.PlayGameServices.isSignedIn());
 		Assert.Equal("Sign Out", Text("Text_Sign"));
 		Assert.Contains("Game services: achievements", Output);
-		Prime31.PlayGameServices.submitScore(GSConfig.LeaderBoardID, 70);
-		Do("BtnAct_AdsRelated.Call_LbShow");
+		Do("AdsManager.Push_LB 70", "BtnAct_AdsRelated.Call_LbShow");
 		Assert.Contains("leaderboard " + GSConfig.LeaderBoardID + " best 70", Output);
 	}
 
@@ -381,7 +380,7 @@ public class JobTests : Play
 		Assert.Contains("Interstitial ad: InGame page, level 1", Output);
 		Application.platform = RuntimePlatform.IPhonePlayer;
 		Do("GameManager.LoadScene this");
-		Assert.Single(Output.Split('\n').Where(l => l.StartsWith("Interstitial ad: InGame page")));
+		Assert.Single(Output.Split('\n'), l => l.StartsWith("Interstitial ad: InGame page"));
 	}
 
 	[Fact]

@@ -72,12 +72,12 @@ namespace UnityEngine
 			foreach (GameObject go in objects.Where(o => o.transform.parent == null && !o.kept && !o.prefab).ToList()) DestroyNow(go);
 			invokes.RemoveAll(i => i.target != null && !i.target);
 			Application.loadedLevelName = name;
-			int first = objects.Count;
+			var before = new HashSet<GameObject>(objects);
 			building = true;
 			try { builders[name](); }
 			finally { building = false; }
-			foreach (GameObject go in objects.Skip(first).ToList())
-				if (go.transform.parent == null || !objects.Skip(first).Contains(go.transform.parent.gameObject)) Wake(go);
+			foreach (GameObject go in objects.Where(o => !before.Contains(o)).ToList())
+				if (go.transform.parent == null || before.Contains(go.transform.parent.gameObject)) Wake(go);
 		}
 
 		public static void Run(float seconds)
