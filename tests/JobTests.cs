@@ -159,8 +159,8 @@ public class JobTests : Play
 	[Fact]
 	public void ThirdBowComesAfterFiveVideos()
 	{
-		Do("MenuManager.Load_ThemeSel 1");
-		for (int i = 0; i < 4; i++) Do("UpgradeManager.PuchaseCheck 3");
+		Do("MenuManager.Load_ThemeSel 1", "UpgradeManager.WatchVideo 1");
+		for (int i = 0; i < 3; i++) Do("UpgradeManager.PuchaseCheck 3");
 		Assert.Equal("Watch 1 Videos to\nUnlock the Bow", Text("Text_BowPrice3"));
 		Assert.Equal("10000", PlayerPrefs.GetString(MyGamePrefs.Unlckd_Bows));
 		Do("UpgradeManager.PuchaseCheck 3");
