@@ -17,7 +17,7 @@ public class iTween : MonoBehaviour
 	enum Kind { Scale, Move, Rotate, Punch, Fade, Value }
 
 	Kind kind;
-	bool from, running, forward = true;
+	bool from, local, running, forward = true;
 	Hashtable args;
 	float delay, duration, elapsed, startAlpha, endAlpha;
 	Vector3 start, end;
@@ -48,6 +48,7 @@ public class iTween : MonoBehaviour
 		tween.kind = kind;
 		tween.from = from;
 		tween.args = args;
+		tween.local = args["islocal"] is bool isLocal && isLocal;
 		tween.delay = args.ContainsKey("delay") ? Convert.ToSingle(args["delay"]) : 0f;
 		tween.duration = args.ContainsKey("time") ? Convert.ToSingle(args["time"]) : 1f;
 	}
@@ -92,7 +93,7 @@ public class iTween : MonoBehaviour
 		}
 		else
 		{
-			Vector3 current = kind == Kind.Move ? (args["islocal"] is bool b && b ? transform.localPosition : transform.position)
+			Vector3 current = kind == Kind.Move ? (local ? transform.localPosition : transform.position)
 				: kind == Kind.Rotate ? transform.localEulerAngles : transform.localScale;
 			start = current;
 			end = kind == Kind.Punch ? new Vector3(Number("x"), Number("y"), Number("z"))
@@ -110,7 +111,7 @@ public class iTween : MonoBehaviour
 			case Kind.Scale: transform.localScale = value; break;
 			case Kind.Rotate: transform.localEulerAngles = value; break;
 			case Kind.Move:
-				if (args["islocal"] is bool b && b) transform.localPosition = value;
+				if (local) transform.localPosition = value;
 				else transform.position = value;
 				break;
 			case Kind.Punch: transform.localScale = start + end * (t >= 1f ? 0f : (float)Math.Sin(Math.PI * t)); break;
