@@ -101,7 +101,8 @@ public static class Player
 		return text.ToString();
 	}
 
-	/// <summary>One object: active or not, place, scale, angles and its components' plain public fields.</summary>
+	/// <summary>One object: active or not, place, scale, angles and its components' plain public fields, a
+	/// behaviour's enabled, and sprites and materials by name (a material with its colour).</summary>
 	public static string Show(string name)
 	{
 		GameObject go = Engine.Find(name) ?? Engine.Objects.FirstOrDefault(o => o.name == name);
@@ -109,10 +110,12 @@ public static class Player
 		var text = new System.Text.StringBuilder(go.name + (go.activeInHierarchy ? " (active)" : " (inactive)") + " position " + go.transform.position
 			+ " scale " + go.transform.localScale + " angles " + go.transform.localEulerAngles + "\n");
 		foreach (Component c in Engine.Components(go).Where(c => !(c is Transform)))
-			text.Append("  " + c.GetType().Name + ": " + string.Join(", ", c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)
+			text.Append("  " + c.GetType().Name + ": " + string.Join(", ", (c is Behaviour b ? new[] { "enabled=" + b.enabled } : new string[0])
+				.Concat(c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)
 				.Where(f => f.DeclaringType != typeof(UnityEngine.Object))
-				.Where(f => f.FieldType.IsPrimitive || f.FieldType.IsEnum || f.FieldType == typeof(string) || f.FieldType.IsValueType && f.FieldType.Namespace == "UnityEngine")
-				.Select(f => f.Name + "=" + f.GetValue(c))) + "\n");
+				.Where(f => f.FieldType.IsPrimitive || f.FieldType.IsEnum || f.FieldType == typeof(string) || f.FieldType.IsValueType && f.FieldType.Namespace == "UnityEngine"
+					|| f.FieldType == typeof(Sprite) || f.FieldType == typeof(Material))
+				.Select(f => f.Name + "=" + (f.GetValue(c) is Material m ? m.name + " " + m.color : f.GetValue(c))))) + "\n");
 		return text.ToString();
 	}
 }

@@ -81,6 +81,7 @@ public static class Scenes
 		tween.FinalPosionOfCamera = new Vector3(0f, 2f, -8f);
 		tween.Apples = Enumerable.Range(1, 3).Select(i => Make<Rigidbody>("MenuApple" + i).gameObject).ToArray();
 		Fill(tween, true);
+		Shown(tween.Btn_Play, tween.Btn_Set, tween.Btn_Store, tween.Btn_Mg);
 
 		Tween_Set settings = Fill(Make<Tween_Set>("Tween_Set"), true);
 		settings.Btn_Promo.transform.localScale = Vector3.one;
@@ -124,6 +125,7 @@ public static class Scenes
 	{
 		MainCamera("Main Camera");
 		Tween_Upgrade upgrade = Fill(Make<Tween_Upgrade>("Tween_Upgrade"), true);
+		Shown(upgrade.PlayBtn);
 		ThemeSelManager manager = Make<ThemeSelManager>("ThemeSelManager");
 		Tween_TS themes = Make<Tween_TS>("Tween_TS");
 		manager.Btn_Next = Obj("Btn_Next", themes.transform);
@@ -273,10 +275,12 @@ public static class Scenes
 		complete.AlphaBG = dimmer;
 		complete.im_Stars = Enumerable.Range(1, 3).Select(i => Make<Image>("LCStar" + i, complete.transform)).ToArray();
 		Fill(complete, true);
+		Shown(complete.Btn_Next, complete.Btn_Like, complete.Ttl_LF);
 		foreach (Image star in complete.im_Stars) star.transform.localScale = Vector3.zero;
 		Tween_LF fail = Make<Tween_LF>("Tween_LF");
 		fail.AlphaBG = dimmer;
 		Fill(fail, true);
+		Shown(fail.Btn_Replay);
 		Tween_Paused pause = Make<Tween_Paused>("Tween_Paused");
 		pause.AlphaBG = dimmer;
 		pause.Panel_Paused = Obj("Panel_Paused", pause.transform, false);
@@ -286,6 +290,7 @@ public static class Scenes
 		practice.TargetObj = Obj("PracticeTarget", practice.Level_Practce.transform);
 		practice.TargetObj.transform.localPosition = new Vector3(0f, 1f, 20f);
 		practice.AppleMainParent = Obj("AppleHolder", practice.TargetObj.transform);
+		practice.AppleMainParent.transform.localPosition = Vector3.zero;
 		practice.Player_Pivot = Obj("Player_Pivot", game.PlayerObj.transform);
 		practice.ApplePrefab = Engine.MakePrefab(Apple("PracticeApple", null, Vector3.zero));
 		practice.DistIncRate = 5;
@@ -306,12 +311,8 @@ public static class Scenes
 		family.Char4Apples = new[] { HeadApple(family.Characters[3]) };
 		Fill(family);
 		LevelPracticeApples practiceApples = Make<LevelPracticeApples>("LevelPracticeApples");
-		practiceApples.Apples = Enumerable.Range(1, 2).Select(i =>
-		{
-			GameObject holder = Obj("PracticeAppleHolder" + i, practiceApples.transform);
-			HeadApple(holder);
-			return holder;
-		}).ToArray();
+		// Its holder is the target's apple holder: the round's apple is its first child.
+		practiceApples.Apples = new[] { practice.AppleMainParent };
 		Make<ScreenCapture>("ScreenCapture");
 
 		Text_Up textUp = Make<Text_Up>("Text_Up");
@@ -359,6 +360,9 @@ public static class Scenes
 			return go;
 		}).ToArray();
 	}
+
+	/// <summary>Buttons that their screen never scales in start at scale 1, as the scene holds them.</summary>
+	static void Shown(params GameObject[] buttons) { foreach (GameObject button in buttons) button.transform.localScale = Vector3.one; }
 
 	static Sprite[] Sprites(string prefix, int count) { return Enumerable.Range(1, count).Select(i => new Sprite(prefix + i)).ToArray(); }
 

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// On the arrow: sticks in the first thing it hits and reports the hit to GameManager.
+/// On the arrow: sticks in the first thing it hits and reports the hit to GameManager. An apple
+/// hit pops a "+1" (and in practice sets the apple free); a character hit sets its apples free.
 /// myScript is the newest arrow.
 /// </summary>
 public class ArrowStuck : MonoBehaviour
@@ -26,12 +27,18 @@ public class ArrowStuck : MonoBehaviour
 
 		if(collision.gameObject.tag == "Apple")
 		{
+			Text_Up.myScript.TextUpClone(Text_Up.myScript.GetComponent<GUIText>(), 1, transform.position);
+			if(GameManager.myScript.GameMode == GameManager.GameModes.Practice)
+			{
+				LevelPracticeApples.myScript.MakeFalseIsKinemetic();
+			}
 			GameManager.myScript.Target_Shooted++;
 			GameManager.myScript.CheckAppleCount_ModeWise();
 		}
 		if(collision.gameObject.tag == "Character")
 		{
 			Is_CharHit = true;
+			LevelApples.myScript.MakeFalseIsKinemetic();
 			Tween_LF.myScript.Show_CharVideo();
 		}
 		// Only Arcade has an arrow limit (and a LevelArrowCount entry to check).

@@ -15,9 +15,16 @@ public class LoadGame : MonoBehaviour
 	/// <summary>
 	/// Maps the saved theme to its scene through the Loading scene. 0 and 1 both load the first
 	/// theme, so an unset key (0) still loads. Any other value loads nothing.
+	/// Coming from the menu's face capture (CameFromFace 1), it goes back to the menu instead.
 	/// </summary>
 	public void ToLoadGame()
 	{
+		if(PlayerPrefs.GetInt(MyGamePrefs.CameFromFace) == 1)
+		{
+			LoadingManager.SceneName = "Menu";
+			Application.LoadLevel("Loading");
+			return;
+		}
 		int tempTheme = PlayerPrefs.GetInt(MyGamePrefs.SelectedTheme);
 		print("----PlayTheme:: " + PlayerPrefs.GetInt(MyGamePrefs.SelectedTheme));
 		switch(tempTheme)

@@ -48,11 +48,11 @@ namespace Prime31
 
 		public static void showAchievements() { Console.WriteLine("Game services: achievements [" + string.Join(", ", achievements.OrderBy(a => a)) + "]"); }
 
-		/// <summary>Prints the board's best score (every board when the id is null).</summary>
+		/// <summary>Prints the board and its best score, if any (every board with a score when the id is null).</summary>
 		public static void showLeaderboard(string leaderboardId)
 		{
-			foreach (var board in bestScores.Where(b => leaderboardId == null || b.Key == leaderboardId))
-				Console.WriteLine("Game services: leaderboard " + board.Key + " best " + board.Value);
+			foreach (string board in leaderboardId == null ? bestScores.Keys.ToArray() : new[] { leaderboardId })
+				Console.WriteLine("Game services: leaderboard " + board + (bestScores.TryGetValue(board, out long best) ? " best " + best : " (no score yet)"));
 		}
 
 		internal static void Reset() { signedIn = false; bestScores.Clear(); achievements.Clear(); }

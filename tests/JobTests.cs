@@ -280,12 +280,16 @@ public class JobTests : Play
 		Assert.True(Obj("PracticeObj").activeSelf);
 		Assert.False(Obj("Panel_ArrowCount").activeSelf);
 		Assert.Equal("Distance : 10", Text("Text_Distance"));
+		GameObject apple = Obj("PracticeApple(Clone)");
 		Do("shoot PracticeApple(Clone)", "wait 2");
 		Assert.Equal(15, LevelManager.myScript.TargetDistance);
+		Assert.False(apple.GetComponent<Rigidbody>().isKinematic);
+		Assert.Null(apple.transform.parent);
 		Assert.Equal(1f, ScaleX(Obj("PopUp_Practice")), 3);
 		Do("GameManager.Load_PracticeMode");
 		Assert.Equal("Distance : 15", Text("Text_Distance"));
 		Assert.Equal(-10f, Obj("PracticeTarget").transform.localPosition.x, 3);
+		Assert.Equal(Obj("PracticeTarget").transform.position, Obj("AppleHolder").transform.GetChild(0).position);
 	}
 
 	[Fact]
@@ -351,7 +355,7 @@ public class JobTests : Play
 		Assert.Equal("2000", Text("Text_TotalCoins"));
 		Assert.False(Obj("InAppBtn3").activeSelf);
 		Do("BtnAct_AdsRelated.Call_Promo");
-		Assert.Contains("Showing Rate popup", Output);
+		Assert.Matches(@"showPromo\(.*Enter Promo Code to get Coins, worth \$5\.99\)", Output);
 	}
 
 	[Fact]
@@ -401,6 +405,8 @@ public class JobTests : Play
 		Do("SaveFaceMat.ResetValues");
 		Assert.Equal(Vector3.one, face.transform.localScale);
 		Assert.Equal(Vector3.zero, face.transform.localEulerAngles);
+		Do("LoadGame.ToLoadGame");
+		Assert.Equal("Menu", Application.loadedLevelName);
 	}
 
 	[Fact]
@@ -426,12 +432,9 @@ public class JobTests : Play
 		Assert.Null(Engine.Find("FloatingText"));
 		Assert.Equal(Screen.width / 50, Obj("ScoreText").GetComponent<GUIText>().fontSize);
 		Assert.Same(LevelApples.myScript.Char1Apples, LevelApples.myScript.Apples);
-		Do("Text_Up.TextUp ScoreText 5");
-		Assert.Equal("+5", Obj("Text_Up").GetComponent<GUIText>().text);
-		Do("LevelApples.MakeFalseIsKinemetic", "LevelPracticeApples.MakeFalseIsKinemetic");
-		Assert.Equal(0f, Obj("Text_Up").GetComponent<GUIText>().color.a, 3);
+		Do("shoot Father", "shoot Apple1");
 		Assert.False(Obj("FatherApple").GetComponent<Rigidbody>().isKinematic);
 		Assert.Null(Obj("FatherApple").transform.parent);
-		Assert.Null(Obj("PracticeAppleHolder1Apple").transform.parent);
+		Assert.Equal("+1", Engine.Find("MainText(Clone)").GetComponent<GUIText>().text);
 	}
 }

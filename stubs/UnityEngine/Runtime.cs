@@ -1,6 +1,7 @@
 // Stand-in for the game engine's runtime services (UnityEngine): time, screen, touch input, saved
-// settings, the application (platform, scene loading, URLs, screenshots), logging and the
-// inspector attributes. The host sets input for one frame and may name a settings file.
+// settings, the application (platform, scene loading, URLs, screenshots), the phone's Java plug-ins
+// (AndroidJavaClass: prints the call), logging and the inspector attributes. The host sets input
+// for one frame and may name a settings file.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -94,6 +95,15 @@ namespace UnityEngine
 		public static void LoadLevel(string name) { Engine.RequestLoad(name); }
 		public static void OpenURL(string url) { Console.WriteLine("Open URL: " + url); }
 		public static void CaptureScreenshot(string filename) { Console.WriteLine("Screenshot: " + filename + " (no renderer)"); }
+	}
+
+	/// <summary>A Java class of the phone's plug-ins: prints each static call it is asked to make.</summary>
+	public class AndroidJavaClass : IDisposable
+	{
+		readonly string className;
+		public AndroidJavaClass(string className) { this.className = className; }
+		public void CallStatic(string methodName, params object[] args) { Console.WriteLine("Java: " + className + "." + methodName + "(" + string.Join(", ", args) + ")"); }
+		public void Dispose() { }
 	}
 
 	public static class Debug
