@@ -80,6 +80,7 @@ public class CharSelecCamera : MonoBehaviour
         else
         {
             videosCountArray[currentIndex]--;
+            PlayerPrefsX.SetIntArray("charVideos", videosCountArray);
         }
 
         Debug.Log(videosCountArray[currentIndex]);
@@ -164,6 +165,9 @@ public class CharSelecCamera : MonoBehaviour
 
     public void CharacterSelected()
     {
+        // A character that still needs videos cannot be played.
+        if (videosCountArray[currentIndex] != 0)
+            return;
         // Stored before any scene load so the chosen character carries into the next scene.
         MyGamePrefs.CharacterSelected = currentIndex;
         Debug.Log("current index is " + currentIndex);

@@ -76,7 +76,7 @@ public class LevelApples : MonoBehaviour
 	{
 		for(int i = 0 ; i < Apples.Length ; i++)
 		{
-			if(Apples[i].gameObject != null)
+			if(Apples[i] != null)
 			{
 				// Unparenting lets a freed apple fall on its own instead of moving with the
 				// character.

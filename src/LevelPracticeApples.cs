@@ -25,7 +25,7 @@ public class LevelPracticeApples : MonoBehaviour
 	{
 		for(int i = 0 ; i < Apples.Length ; i++)
 		{
-			if(Apples[i].gameObject != null)
+			if(Apples[i] != null)
 			{
                 print("Here");
                 // Each entry holds the apple's rigidbody as its first child. It is made dynamic

@@ -53,19 +53,20 @@ public class Tween_LF : MonoBehaviour {
 		// Closes any open arrow-video panel before the fail screen comes in.
 		Hide_ArrowVidoe();
 		AlphaBG.gameObject.SetActive(true);
-		// The fade only runs if FadeMaster exists, but the delays below read it anyway.
+		// The fade only runs if FadeMaster exists; without it the delays below add no fade time.
+		float fadeTime = FadeMaster._instance ? FadeMaster._instance.GetTime : 0f;
 		if(FadeMaster._instance)
 		FadeMaster._instance.DoFadings();
 		
 		
-		iTween.ScaleTo(Btn_Home.gameObject,iTween.Hash("x",1.0f,"y",1.0f,"time",0.5,"islocal",true,"delay",0.55f+FadeMaster._instance.GetTime,"easetype",iTween.EaseType.easeOutCirc));
-		iTween.ScaleTo(Btn_Mg.gameObject,iTween.Hash("x",1.0f,"y",1.0f,"time",0.5,"islocal",true,"delay",0.65+FadeMaster._instance.GetTime,"easetype",iTween.EaseType.easeOutCirc));
+		iTween.ScaleTo(Btn_Home.gameObject,iTween.Hash("x",1.0f,"y",1.0f,"time",0.5,"islocal",true,"delay",0.55f+fadeTime,"easetype",iTween.EaseType.easeOutCirc));
+		iTween.ScaleTo(Btn_Mg.gameObject,iTween.Hash("x",1.0f,"y",1.0f,"time",0.5,"islocal",true,"delay",0.65+fadeTime,"easetype",iTween.EaseType.easeOutCirc));
 		
-		iTween.PunchScale(Btn_Replay.gameObject,iTween.Hash("x",0.07,"time",0.3f,"delay",FadeMaster._instance.GetTime,"easetype",iTween.EaseType.easeOutCubic,"looptype",iTween.LoopType.pingPong));
+		iTween.PunchScale(Btn_Replay.gameObject,iTween.Hash("x",0.07,"time",0.3f,"delay",fadeTime,"easetype",iTween.EaseType.easeOutCubic,"looptype",iTween.LoopType.pingPong));
 		
-		iTween.ScaleTo(Panel_LF.gameObject,iTween.Hash("x",1,"y",1,"time",1f,"delay",0.5+FadeMaster._instance.GetTime,"easetype",iTween.EaseType.easeOutElastic));
+		iTween.ScaleTo(Panel_LF.gameObject,iTween.Hash("x",1,"y",1,"time",1f,"delay",0.5+fadeTime,"easetype",iTween.EaseType.easeOutElastic));
 		
-		iTween.ScaleTo(Ttl_LF.gameObject,iTween.Hash("x",1,"y",1,"time",1f,"delay",0.4f+FadeMaster._instance.GetTime,"easetype",iTween.EaseType.easeOutElastic));
+		iTween.ScaleTo(Ttl_LF.gameObject,iTween.Hash("x",1,"y",1,"time",1f,"delay",0.4f+fadeTime,"easetype",iTween.EaseType.easeOutElastic));
 		
 		if(ShareImge!=null){
 			// Not delayed by the fade time, unlike the other elements here.

@@ -54,10 +54,10 @@ public class Tween_TS : MonoBehaviour
             iTween.ScaleTo(Btn_Obj[i].gameObject, iTween.Hash("x", 1, "y", 1, "time", 1.0f, "delay", (i / 10.0f) + FadeMaster._instance.GetTime, "easetype", iTween.EaseType.easeOutElastic));
         }
         // This portion of code is to scale up the next and previous game objects.
-        iTween.ScaleTo(NextBtn, iTween.Hash("x", 1.0003575f, "y", 1.0003575f, "z", 1.0f, "time", 1.0f, "dealy", .8f + FadeMaster._instance.GetTime, "easetype", iTween.EaseType.easeOutCirc));
+        iTween.ScaleTo(NextBtn, iTween.Hash("x", 1.0003575f, "y", 1.0003575f, "z", 1.0f, "time", 1.0f, "delay", .8f + FadeMaster._instance.GetTime, "easetype", iTween.EaseType.easeOutCirc));
         // A negative x mirrors the previous button horizontally, so it reuses the next button's
         // graphic.
-        iTween.ScaleTo(PrevBtn, iTween.Hash("x", -1.0003575f, "y", 1.0003575f, "z", 1.0f, "time", 1.0f, "dealy", .8f + FadeMaster._instance.GetTime, "easetype", iTween.EaseType.easeOutCirc));
+        iTween.ScaleTo(PrevBtn, iTween.Hash("x", -1.0003575f, "y", 1.0003575f, "z", 1.0f, "time", 1.0f, "delay", .8f + FadeMaster._instance.GetTime, "easetype", iTween.EaseType.easeOutCirc));
         // This portion of code is to check the status of theme selection.
         ThemeSelManager.myScript.CurrentThemeCount = ThemeSelManager.myScript.CurrentThemeCount;
         // The reassignment just above has no effect; CheckTheme refreshes the state at once, and
@@ -75,8 +75,8 @@ public class Tween_TS : MonoBehaviour
             iTween.ScaleTo(Btn_Obj[i].gameObject, iTween.Hash("x", 1, "y", 1, "time", 1.0f, "delay", (i / 10.0f) + FadeMaster._instance.GetTime, "easetype", iTween.EaseType.easeOutElastic));
         }
         // This portion of code is to scale up the next and previous game objects.
-        iTween.ScaleTo(NextBtn, iTween.Hash("x", 1.0003575f, "y", 1.0003575f, "z", 1.0f, "time", 1.0f, "dealy", .8f + FadeMaster._instance.GetTime, "easetype", iTween.EaseType.easeOutCirc));
-        iTween.ScaleTo(PrevBtn, iTween.Hash("x", -1.0003575f, "y", 1.0003575f, "z", 1.0f, "time", 1.0f, "dealy", .8f + FadeMaster._instance.GetTime, "easetype", iTween.EaseType.easeOutCirc));
+        iTween.ScaleTo(NextBtn, iTween.Hash("x", 1.0003575f, "y", 1.0003575f, "z", 1.0f, "time", 1.0f, "delay", .8f + FadeMaster._instance.GetTime, "easetype", iTween.EaseType.easeOutCirc));
+        iTween.ScaleTo(PrevBtn, iTween.Hash("x", -1.0003575f, "y", 1.0003575f, "z", 1.0f, "time", 1.0f, "delay", .8f + FadeMaster._instance.GetTime, "easetype", iTween.EaseType.easeOutCirc));
         // This portion of code is to check the status of theme selection.
         ThemeSelManager.myScript.CurrentThemeCount = ThemeSelManager.myScript.CurrentThemeCount;
         ThemeSelManager.myScript.CheckTheme();

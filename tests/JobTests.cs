@@ -176,8 +176,14 @@ public class JobTests : Play
 		Do("wait 1");
 		Assert.Equal(new Vector3(4f, 1f, -5f), Obj("CharSelecCamera").transform.position);
 		Assert.Equal(-1f, ScaleX(Obj("Prev_Btn")));
-		Do("CharSelecCamera.WatchVideoToUnlockChar");
+		Do("CharSelecCamera.WatchVideoToUnlockChar", "CharSelecCamera.CharacterSelected");
 		Assert.Equal("Watch 4 To unlock", Text("VideoText"));
+		Assert.Equal("CharacterSelection", Application.loadedLevelName);
+		Application.LoadLevel("CharacterSelection");
+		Engine.Run(0.1f);
+		Do("CharSelecCamera.NextButton", "wait 1");
+		Assert.Equal("Watch 4 To unlock", Text("VideoText"));
+		for (int i = 0; i < 4; i++) Do("CharSelecCamera.WatchVideoToUnlockChar");
 		Do("CharSelecCamera.CharacterSelected");
 		Assert.Equal("Theme1", Application.loadedLevelName);
 		Assert.Equal(1, MyGamePrefs.CharacterSelected);
@@ -263,11 +269,13 @@ public class JobTests : Play
 		Do("BtnAct_AdsRelated.Call_RewardVideo 4");
 		Assert.Equal(0f, ScaleX(Script<Tween_LF>().Panel_CharVideo));
 		Assert.Equal(GameManager.GameState.AtInGame, GameManager.myScript.GameStateAt);
+		FadeMaster._instance = null;
 		Do("shoot Father", "GameManager.Call_LFCharHit", "wait 2");
 		Assert.Equal(GameManager.GameState.AtLF, GameManager.myScript.GameStateAt);
 		Assert.Equal(0f, ScaleX(Script<Tween_LF>().Panel_CharVideo));
 		Assert.Equal(1f, ScaleX(Script<Tween_LF>().Panel_LF), 3);
 		Assert.False(Obj("PlayerCamera").GetComponent<PlayerCamera>().enabled);
+		Assert.Contains("Interstitial ad: LevelFail page, level 1", Output);
 	}
 
 	[Fact]
