@@ -50,19 +50,19 @@ public class AchievementUnlocker : MonoBehaviour {
 
 		// Index 0 is never read here; indexes 1 to 4 are, so the string must hold at least 5
 		// characters or this throws.
-		char[] Levels_Chars = PlayerPrefs.GetString (MyGamePrefs.Unlckd_Bows).ToCharArray ();
+		char[] unlockedBows = PlayerPrefs.GetString (MyGamePrefs.Unlckd_Bows).ToCharArray ();
 
-		if (Levels_Chars [1] == '1')
+		if (unlockedBows [1] == '1')
 		{
 			Prime31.PlayGameServices.unlockAchievement (GSConfig.ACH_6, true);
 		}
 
-		if (Levels_Chars [2] == '1')
+		if (unlockedBows [2] == '1')
 		{
 			Prime31.PlayGameServices.unlockAchievement (GSConfig.ACH_7, true);
 		}
 
-		if (Levels_Chars [3] == '1')
+		if (unlockedBows [3] == '1')
 		{
 			Prime31.PlayGameServices.unlockAchievement (GSConfig.ACH_8, true);
 		}
@@ -72,7 +72,7 @@ public class AchievementUnlocker : MonoBehaviour {
 			Prime31.PlayGameServices.unlockAchievement (GSConfig.ACH_9, true);
 		}
 
-		if (Levels_Chars [4] == '1')
+		if (unlockedBows [4] == '1')
 		{
 			Prime31.PlayGameServices.unlockAchievement (GSConfig.ACH_10, true);
 		}

@@ -93,11 +93,11 @@ public class UpgradeManager : MonoBehaviour
     {
         // The loop follows the length of the stored string, so the UI arrays must hold at least
         // that many entries.
-        char[] temp = PlayerPrefs.GetString(MyGamePrefs.Unlckd_Bows).ToCharArray();
+        char[] unlockedBows = PlayerPrefs.GetString(MyGamePrefs.Unlckd_Bows).ToCharArray();
         SelectedBow = PlayerPrefs.GetInt(MyGamePrefs.SelectedBow);
-        for (int i = 0; i < temp.Length; i++)
+        for (int i = 0; i < unlockedBows.Length; i++)
         {
-            if (temp[i] == '1')
+            if (unlockedBows[i] == '1')
             {
                 // SelectedBow starts at 1 while i starts at 0.
                 if (SelectedBow - 1 != i)
@@ -124,19 +124,19 @@ public class UpgradeManager : MonoBehaviour
 
     //This method will check the price of the bow weater its we can  purchase or not 
     //based on this value we are updating the algorithm 
-    public void PuchaseCheck(int TempBowCount)
+    public void PuchaseCheck(int BowNo)
     {
         //This portion of code is to check whether we need to purchase the bow or not
         //Based on this ciondition we need to do the purchase
-        char[] temp = PlayerPrefs.GetString(MyGamePrefs.Unlckd_Bows).ToCharArray();
+        char[] unlockedBows = PlayerPrefs.GetString(MyGamePrefs.Unlckd_Bows).ToCharArray();
         // Bows 2 and 3 cannot be bought with coins, only through a login or videos.
-        if (TempBowCount == 2 || TempBowCount == 3)
+        if (BowNo == 2 || BowNo == 3)
         {
-            // Index TempBowCount-1 must fall inside the stored string; with "10000" that means a
+            // Index BowNo-1 must fall inside the stored string; with "10000" that means a
             // bow number from 1 to 5.
-            if (temp[TempBowCount - 1] != '1')
+            if (unlockedBows[BowNo - 1] != '1')
             {
-                if (TempBowCount == 2)
+                if (BowNo == 2)
                 {
                     //This call will open facebook connection
                     BtnAct_AdsRelated.myScript.Call_FBWithOutId();
@@ -144,7 +144,7 @@ public class UpgradeManager : MonoBehaviour
                     CheckFConnect();
                 }
                 // Type 1 tells the reward-video path which unlock to use.
-                if(TempBowCount==3)
+                if(BowNo==3)
                 {
                    
                     //This call will play the reward video
@@ -155,17 +155,17 @@ public class UpgradeManager : MonoBehaviour
             else
             {
                 // This portion of code is to update the placeholder after successful purchase.
-                for (int i = 0; i < temp.Length; i++)
+                for (int i = 0; i < unlockedBows.Length; i++)
                 {
-                    if (TempBowCount - 1 == i)
+                    if (BowNo - 1 == i)
                     {
                         Text_BowPrice[i].text = "Selected     ";
-                        PlayerPrefs.SetInt(MyGamePrefs.SelectedBow, TempBowCount);
+                        PlayerPrefs.SetInt(MyGamePrefs.SelectedBow, BowNo);
                         BtnTexture[i].GetComponent<Image>().sprite = BtnSprites[1];
                         CoinsIcon[i].gameObject.SetActive(false);
                         print("Am Here");
                     }
-                    else if (temp[i] == '1')
+                    else if (unlockedBows[i] == '1')
                     {
                         Text_BowPrice[i].text = "Available     ";
                         BtnTexture[i].GetComponent<Image>().sprite = BtnSprites[0];
@@ -174,21 +174,21 @@ public class UpgradeManager : MonoBehaviour
                 }
             }
         }
-       else if (temp[TempBowCount - 1] != '1')
+       else if (unlockedBows[BowNo - 1] != '1')
         {
             //This portion of code is to chek the available gold coins count to make the final purchase
-            if (PlayerPrefs.GetInt(MyGamePrefs.TotalCoins) >= BowPrices[TempBowCount - 1])
+            if (PlayerPrefs.GetInt(MyGamePrefs.TotalCoins) >= BowPrices[BowNo - 1])
             {
                 // Now we are making the final purchase and updating the placeholder.
                 print("Bow Purchase Succes");
                 // The bow is unlocked and selected before the coins are taken off.
-                temp[TempBowCount - 1] = '1';
-                PlayerPrefs.SetString(MyGamePrefs.Unlckd_Bows, new string(temp));
-                PlayerPrefs.SetInt(MyGamePrefs.SelectedBow, TempBowCount);
+                unlockedBows[BowNo - 1] = '1';
+                PlayerPrefs.SetString(MyGamePrefs.Unlckd_Bows, new string(unlockedBows));
+                PlayerPrefs.SetInt(MyGamePrefs.SelectedBow, BowNo);
                 Check_BowLock();
                 // The coins are debited after Check_BowLock runs; the coin text catches up on the
                 // next Update. For example, 500 coins and a price of 300 leave 200.
-                PlayerPrefs.SetInt(MyGamePrefs.TotalCoins, PlayerPrefs.GetInt(MyGamePrefs.TotalCoins) - BowPrices[TempBowCount - 1]);
+                PlayerPrefs.SetInt(MyGamePrefs.TotalCoins, PlayerPrefs.GetInt(MyGamePrefs.TotalCoins) - BowPrices[BowNo - 1]);
             }
             else
             {
@@ -202,19 +202,19 @@ public class UpgradeManager : MonoBehaviour
         else
         {
             // This portion of code is to select an already unlocked bow and update the placeholders.
-            for (int i = 0; i < temp.Length; i++)
+            for (int i = 0; i < unlockedBows.Length; i++)
             {
                 // Only the tapped bow is marked Selected; the other unlocked bows are set back to
                 // Available.
-                if (TempBowCount - 1 == i)
+                if (BowNo - 1 == i)
                 {
                     Text_BowPrice[i].text = "Selected     ";
-                    PlayerPrefs.SetInt(MyGamePrefs.SelectedBow, TempBowCount);
+                    PlayerPrefs.SetInt(MyGamePrefs.SelectedBow, BowNo);
                     BtnTexture[i].GetComponent<Image>().sprite = BtnSprites[1];
                     CoinsIcon[i].gameObject.SetActive(false);
                     print("Am Here");
                 }
-                else if (temp[i] == '1')
+                else if (unlockedBows[i] == '1')
                 {
                     Text_BowPrice[i].text = "Available     ";
                     BtnTexture[i].GetComponent<Image>().sprite = BtnSprites[0];
@@ -249,11 +249,11 @@ public class UpgradeManager : MonoBehaviour
     public void OnBFBConnectSuccess()
     {
         //This portion of code is to find the selected bow and update the place holder
-        char[] temp = PlayerPrefs.GetString(MyGamePrefs.Unlckd_Bows).ToCharArray();
+        char[] unlockedBows = PlayerPrefs.GetString(MyGamePrefs.Unlckd_Bows).ToCharArray();
         // Based on is type we update the array
-        temp[1] = '1';
+        unlockedBows[1] = '1';
         // Writes the flag string back with index 1 set to '1', keeping the other flags.
-        PlayerPrefs.SetString(MyGamePrefs.Unlckd_Bows, new string(temp));
+        PlayerPrefs.SetString(MyGamePrefs.Unlckd_Bows, new string(unlockedBows));
         // Bow 2 becomes the selected bow straight away.
         PlayerPrefs.SetInt(MyGamePrefs.SelectedBow, 2);
         Check_BowLock();
@@ -320,9 +320,9 @@ public class UpgradeManager : MonoBehaviour
         Debug.Log("watchSuccess::");
         // Every successful view reduces the count by one, even after it reaches 0, so the stored
         // value can go below zero.
-        int temp = PlayerPrefs.GetInt(videosKey, 5);
-        temp--;
-        PlayerPrefs.SetInt(videosKey, temp);
+        int videosLeft = PlayerPrefs.GetInt(videosKey, 5);
+        videosLeft--;
+        PlayerPrefs.SetInt(videosKey, videosLeft);
         SetVideoCount();
         Debug.Log("Videos To watch:: " + PlayerPrefs.GetInt(videosKey, 5));
         if (PlayerPrefs.GetInt(videosKey, 5) <= 0)
