@@ -86,10 +86,10 @@ public class BtnAct_AdsRelated : MonoBehaviour {
 		}
 	}
 	
-	public void Puchase_Check(int Count)
+	public void Puchase_Check(int SkuIndex)
 	{
-		// Count indexes allSkus directly, so it must be within that array's range.
-		GoogleIAB.purchaseProduct(InAppPurchaseManager.allSkus[Count]);
+		// SkuIndex indexes allSkus directly, so it must be within that array's range.
+		GoogleIAB.purchaseProduct(InAppPurchaseManager.allSkus[SkuIndex]);
 	}
 	
 	public void Call_FBWithOutId()
@@ -97,7 +97,7 @@ public class BtnAct_AdsRelated : MonoBehaviour {
 		FB.Login ("public_profile,email",null);
 	}
 
-	public void Call_RewardVideo(int Count)
+	public void Call_RewardVideo(int VideoType)
 	{
 
 		if(Tween_LF.myScript != null)
@@ -106,7 +106,7 @@ public class BtnAct_AdsRelated : MonoBehaviour {
 
 		// The type is set before showing the video so the reward handler can read which reward was
 		// chosen.
-		GoogleMobileAdsDemoScript.myScript.SelectedRewardVideoType = Count;
+		GoogleMobileAdsDemoScript.myScript.SelectedRewardVideoType = VideoType;
 		GoogleMobileAdsDemoScript.myScript.ShowRewardBasedVideo();
 	}
 }

@@ -32,16 +32,16 @@ public class FBLoginButton : MonoBehaviour
 
 	}
 	
-	public void extClick(string aa="aa")
+	public void extClick(string clickType="aa")
 	{
-		if(aa == "shareOnly")
+		if(clickType == "shareOnly")
 		{
 			IsShare=true;
 			
 			// The 0.5 second delay matches the click path in OnMouseDown.
 			Invoke("AfterClick",0.5f);
 		}
-		else if(aa == "FBConnect_Login")
+		else if(clickType == "FBConnect_Login")
 		{
 			IsShare=false;
 			

@@ -378,21 +378,21 @@ public class GameManager : MonoBehaviour
 	}
 
 
-	public void LoadScene(string TempSceneName)
+	public void LoadScene(string SceneName)
 	{
 		//this keyword: current Scene
 		Time.timeScale = 1.0f;
 
 		// "this" reloads the current scene. Every load goes through the Loading scene, and
 		// timeScale is reset first so a paused game does not stay frozen.
-		if(TempSceneName == "this")
+		if(SceneName == "this")
 		{
 			LoadingManager.SceneName = Application.loadedLevelName;
 			Application.LoadLevel("Loading");
 		}
 		else
 		{
-			LoadingManager.SceneName = TempSceneName;
+			LoadingManager.SceneName = SceneName;
 			Application.LoadLevel("Loading");
 		}
 	}

@@ -110,16 +110,16 @@ public class MenuManager : MonoBehaviour {
 		}
 	}
 
-	public void Load_ThemeSel(int Count)
+	public void Load_ThemeSel(int Mode)
 	{
 		// Mode 3 goes straight to the practice scene; any other mode goes to theme selection. Both
 		// routes pass through the Loading scene.
-		if (Count != 3) {
-			PlayerPrefs.SetInt (MyGamePrefs.SelectedMode, Count);
+		if (Mode != 3) {
+			PlayerPrefs.SetInt (MyGamePrefs.SelectedMode, Mode);
 			LoadingManager.SceneName="ThemeSel";
 			Application.LoadLevel("Loading");
 		} else {
-			PlayerPrefs.SetInt (MyGamePrefs.SelectedMode, Count);
+			PlayerPrefs.SetInt (MyGamePrefs.SelectedMode, Mode);
 			LoadingManager.SceneName = MyGamePrefs.ThemePraciceScene;
 			Application.LoadLevel("Loading");
 		}

@@ -4,14 +4,14 @@ public class TextSizer : MonoBehaviour {
 
 	public GUIText[]Texts;
 	
-	int TextValue;
+	int ScreenWidth;
 
 	public int Value;
 	
 	void Awake(){
 		// Font size scales with screen width; a Value of 0 falls back to 50, which also avoids
 		// dividing by zero.
-		TextValue=Screen.width;
+		ScreenWidth=Screen.width;
 		if(Value==0){
 			Value=50;
 		}
@@ -21,7 +21,7 @@ public class TextSizer : MonoBehaviour {
 
 		for(int i=0;i<Texts.Length;i++){
 			// e.g. a 1000-pixel-wide screen with Value 50 gives size 20.
-			Texts[i].fontSize=TextValue/Value;
+			Texts[i].fontSize=ScreenWidth/Value;
 		}
 	
 	}

@@ -33,7 +33,7 @@ public class Text_Up : MonoBehaviour {
 	/// Shows "+N" at the source text's position, then fades it out while it rises. A null source
 	/// does nothing.
 	/// </summary>
-	public void TextUp(GUIText Text_Source,int String_ToShow){
+	public void TextUp(GUIText Text_Source,int Number_ToShow){
  		if(Text_Source!=null)
  		{
     		        // z is 50 so the GUIText draws in front; x and y are copied from the source's
@@ -41,7 +41,7 @@ public class Text_Up : MonoBehaviour {
     		        transform.position = new Vector3(Text_Source.transform.localPosition.x,Text_Source.transform.localPosition.y,50);
                     // A zero-time fade resets alpha to fully visible before the fade-out starts.
                     iTween.FadeTo(gameObject, iTween.Hash("alpha",1,"time",0,"delay",0,"easetype",iTween.EaseType.linear));
-                    GetComponent<GUIText>().text="+" + String_ToShow.ToString();
+                    GetComponent<GUIText>().text="+" + Number_ToShow.ToString();
                     iTween.FadeTo(gameObject, iTween.Hash("alpha",0,"time",1,"delay",0.1,"easetype",iTween.EaseType.linear));
                     iTween.MoveTo(gameObject,iTween.Hash("y", transform.localPosition.y+0.055f, "time", 1, "islocal", true,"delay",0.01,"easetype",iTween.EaseType.easeOutSine));
 					print("Text_Up");
@@ -49,10 +49,10 @@ public class Text_Up : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Spawns a "+1" copy of MainText at the viewport point of a world position. String_ToShow is
+	/// Spawns a "+1" copy of MainText at the viewport point of a world position. Number_ToShow is
 	/// not used; the text is always "+1".
 	/// </summary>
-	public void TextUpClone(GUIText Text_Source,int String_ToShow,Vector3 Pos){
+	public void TextUpClone(GUIText Text_Source,int Number_ToShow,Vector3 Pos){
 		if(Text_Source!=null){
 			// GUIText is placed in viewport space, so the world position is converted to the 0..1
 			// range.
@@ -64,7 +64,7 @@ public class Text_Up : MonoBehaviour {
 		}
 	}
 	
-	public void TextUpClone2(GUIText Text_Source,int String_ToShow,Vector3 Pos){
+	public void TextUpClone2(GUIText Text_Source,int Number_ToShow,Vector3 Pos){
 		if(Text_Source!=null){
 			Clone2=Instantiate(MainText2,Camera.main.WorldToViewportPoint(Pos),Quaternion.identity)as GameObject;
 			Clone2.gameObject.SetActive(true);
