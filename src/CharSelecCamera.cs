@@ -179,11 +179,10 @@ public class CharSelecCamera : MonoBehaviour
     {
         if (!PlayerPrefs.HasKey(MyGamePrefs.FacePicStatus))
         {
-            var Theme = PlayerPrefs.GetInt(MyGamePrefs.SelectedTheme);
             Debug.Log("----PlayTheme:: " + PlayerPrefs.GetInt(MyGamePrefs.SelectedTheme));
 
             // Themes 0 and 1 both map to Theme1Scene; any value outside 0 to 4 loads nothing.
-            switch (Theme)
+            switch (PlayerPrefs.GetInt(MyGamePrefs.SelectedTheme))
             {
                 case 0:
                     {
@@ -223,10 +222,9 @@ public class CharSelecCamera : MonoBehaviour
         }
         else
         {
-            var Theme = PlayerPrefs.GetInt(MyGamePrefs.SelectedTheme);
             Debug.Log("----PlayTheme:: " + PlayerPrefs.GetInt(MyGamePrefs.SelectedTheme));
 
-            switch (Theme)
+            switch (PlayerPrefs.GetInt(MyGamePrefs.SelectedTheme))
             {
                 case 0:
                     {

@@ -103,8 +103,7 @@ public class GameManager : MonoBehaviour
 	{
 		// 1 is Arcade, 2 is Timer Attack and 3 is Practice. Any other value, including an unset
 		// key (0), keeps the inspector GameMode and shows no pop-up.
-		int tempMode = PlayerPrefs.GetInt(MyGamePrefs.SelectedMode);
-		switch(tempMode)
+		switch(PlayerPrefs.GetInt(MyGamePrefs.SelectedMode))
 		{
 			case 1:
 				GameManager.myScript.GameMode = GameModes.Arcade;

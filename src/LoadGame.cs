@@ -25,9 +25,8 @@ public class LoadGame : MonoBehaviour
 			Application.LoadLevel("Loading");
 			return;
 		}
-		int tempTheme = PlayerPrefs.GetInt(MyGamePrefs.SelectedTheme);
 		print("----PlayTheme:: " + PlayerPrefs.GetInt(MyGamePrefs.SelectedTheme));
-		switch(tempTheme)
+		switch(PlayerPrefs.GetInt(MyGamePrefs.SelectedTheme))
 		{
 		case 0:			
 			LoadingManager.SceneName = MyGamePrefs.Theme1Scene;

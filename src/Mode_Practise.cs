@@ -68,9 +68,8 @@ public class Mode_Practise : MonoBehaviour {
 	public void NextDistance()
 	{
 		GameManager.myScript.Is_GameStarted = false;
-		// The nested assignment stores the same value twice, so TargetDistance rises by 5 once,
-		// e.g. 10 becomes 15.
-		LevelManager.myScript.TargetDistance = LevelManager.myScript.TargetDistance += 5;
+		// TargetDistance rises by 5 each round, e.g. 10 becomes 15.
+		LevelManager.myScript.TargetDistance += 5;
 
 		// The popup appears 1 s after the round ends.
 		GameManager.myScript.Invoke ("Show_PracticePopUp",1f);

@@ -14,7 +14,7 @@ public class PinchZoom : MonoBehaviour
 	void Update()
 	{
 		// If there are two touches on the device...
-		if( (Input.touchCount == 2) && (Input.touchCount == 2))
+		if(Input.touchCount == 2)
 		{
 			// Store both touches.
 			Touch touchZero = Input.GetTouch(0);

@@ -45,8 +45,7 @@ public class Tween_Menu : MonoBehaviour {
 		{
               // Each apple gets a small random push of 0 to 1.5 along z so they don't all move
               // alike.
-              float pos=Random.Range(0.0f,1.5f);
-        item.GetComponent<Rigidbody>().AddForce(0, 0,pos);
+        item.GetComponent<Rigidbody>().AddForce(0, 0,Random.Range(0.0f,1.5f));
 		}
 		
 		// The menu animates in as soon as the scene starts.

@@ -59,9 +59,7 @@ public class Tween_TS : MonoBehaviour
         // graphic.
         iTween.ScaleTo(PrevBtn, iTween.Hash("x", -1.0003575f, "y", 1.0003575f, "z", 1.0f, "time", 1.0f, "delay", .8f + FadeMaster._instance.GetTime, "easetype", iTween.EaseType.easeOutCirc));
         // This portion of code is to check the status of theme selection.
-        ThemeSelManager.myScript.CurrentThemeCount = ThemeSelManager.myScript.CurrentThemeCount;
-        // The reassignment just above has no effect; CheckTheme refreshes the state at once, and
-        // SetThemeNames follows 0.5 s later.
+        // CheckTheme refreshes the state at once, and SetThemeNames follows 0.5 s later.
         ThemeSelManager.myScript.CheckTheme();
         ThemeSelManager.myScript.Invoke("SetThemeNames", 0.5f);
     }
@@ -78,7 +76,6 @@ public class Tween_TS : MonoBehaviour
         iTween.ScaleTo(NextBtn, iTween.Hash("x", 1.0003575f, "y", 1.0003575f, "z", 1.0f, "time", 1.0f, "delay", .8f + FadeMaster._instance.GetTime, "easetype", iTween.EaseType.easeOutCirc));
         iTween.ScaleTo(PrevBtn, iTween.Hash("x", -1.0003575f, "y", 1.0003575f, "z", 1.0f, "time", 1.0f, "delay", .8f + FadeMaster._instance.GetTime, "easetype", iTween.EaseType.easeOutCirc));
         // This portion of code is to check the status of theme selection.
-        ThemeSelManager.myScript.CurrentThemeCount = ThemeSelManager.myScript.CurrentThemeCount;
         ThemeSelManager.myScript.CheckTheme();
         ThemeSelManager.myScript.Invoke("SetThemeNames",0.5f);
     }
