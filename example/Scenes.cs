@@ -26,7 +26,7 @@ public static class Scenes
 		Engine.RegisterScene("ThemeSel", ThemeSel);
 		Engine.RegisterScene("CharacterSelection", CharacterSelection);
 		Engine.RegisterScene("FaceCapture", FaceCapture);
-		foreach (string theme in new[] { "Theme1", "Theme2", "Theme3", "Theme4", "ThemePractice" }) Engine.RegisterScene(theme, Theme);
+		foreach (string theme in new[] { MyGamePrefs.Theme1Scene, MyGamePrefs.Theme2Scene, MyGamePrefs.Theme3Scene, MyGamePrefs.Theme4Scene, MyGamePrefs.ThemePraciceScene }) Engine.RegisterScene(theme, Theme);
 	}
 
 	static void Splash()
