@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The rules the jobs rest on, related cases together.</summary>
+/// <summary>The rules the features rest on, related cases together.</summary>
 public class RuleTests : Play
 {
 	[Fact]

@@ -3,8 +3,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>One test a job, as a player goes through the game.</summary>
-public class JobTests : Play
+/// <summary>One test a feature, as a player goes through the game.</summary>
+public class FeatureTests : Play
 {
 	[Fact]
 	public void StartReachesTheMenuWithTheSplashServicesKept()
