@@ -179,10 +179,11 @@ public class CharSelecCamera : MonoBehaviour
     {
         if (!PlayerPrefs.HasKey(MyGamePrefs.FacePicStatus))
         {
-            Debug.Log("----PlayTheme:: " + PlayerPrefs.GetInt(MyGamePrefs.SelectedTheme));
+            var Theme = PlayerPrefs.GetInt(MyGamePrefs.SelectedTheme);
+            Debug.Log("----PlayTheme:: " + Theme);
 
             // Themes 0 and 1 both map to Theme1Scene; any value outside 0 to 4 loads nothing.
-            switch (PlayerPrefs.GetInt(MyGamePrefs.SelectedTheme))
+            switch (Theme)
             {
                 case 0:
                     {
@@ -222,9 +223,10 @@ public class CharSelecCamera : MonoBehaviour
         }
         else
         {
-            Debug.Log("----PlayTheme:: " + PlayerPrefs.GetInt(MyGamePrefs.SelectedTheme));
+            var Theme = PlayerPrefs.GetInt(MyGamePrefs.SelectedTheme);
+            Debug.Log("----PlayTheme:: " + Theme);
 
-            switch (PlayerPrefs.GetInt(MyGamePrefs.SelectedTheme))
+            switch (Theme)
             {
                 case 0:
                     {

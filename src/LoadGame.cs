@@ -25,8 +25,9 @@ public class LoadGame : MonoBehaviour
 			Application.LoadLevel("Loading");
 			return;
 		}
-		print("----PlayTheme:: " + PlayerPrefs.GetInt(MyGamePrefs.SelectedTheme));
-		switch(PlayerPrefs.GetInt(MyGamePrefs.SelectedTheme))
+		int theme = PlayerPrefs.GetInt(MyGamePrefs.SelectedTheme);
+		print("----PlayTheme:: " + theme);
+		switch(theme)
 		{
 		case 0:			
 			LoadingManager.SceneName = MyGamePrefs.Theme1Scene;
